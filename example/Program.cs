@@ -84,7 +84,8 @@ void Run(string[] words)
             TypeOf(words[2]).GetMethod(words[3]).Invoke(Target(words), BindingFlags.DoNotWrapExceptions, null, null, null);
             break;
         case "show":
-            var shown = Member(words) is FieldInfo info ? info.GetValue(Target(words)) : ((PropertyInfo)Member(words)).GetValue(Target(words));
+            var member = Member(words);
+            var shown = member is FieldInfo info ? info.GetValue(Target(words)) : ((PropertyInfo)member).GetValue(Target(words));
             var text = shown is IEnumerable entries and not string ? string.Join(", ", entries.Cast<object>()) : shown;
             Console.WriteLine($"{words[1]}.{words[2]}.{words[3]} = {text}");
             break;

@@ -30,6 +30,17 @@ public class JobTests
 
     static Collision2D Hitting(string tag) => new Collision2D { gameObject = Make(tag) };
 
+    // Each part counts once and is destroyed.
+    static void Collect(GameObject astro, params string[] tags)
+    {
+        foreach (var tag in tags)
+        {
+            var part = Touching(tag);
+            astro.SendMessage("OnTriggerEnter2D", part);
+            Assert.False(part.gameObject.activeSelf);
+        }
+    }
+
     static void Frame(GameObject go)
     {
         go.SendMessage("FixedUpdate");
@@ -170,17 +181,12 @@ public class JobTests
         collector.astro = astro;
         var labels = new[] { collector.yakityazi = Label(), collector.demiryazi = Label(), collector.motoryazi = Label() };
         var ship = Touching("a");
-        foreach (var tag in new[] { "yakıt", "yakıt", "yakıt", "demir", "demir", "demir", "motor", "motor" })
-        {
-            var part = Touching(tag);
-            astro.SendMessage("OnTriggerEnter2D", part);
-            Assert.False(part.gameObject.activeSelf);
-        }
+        Collect(astro, "yakıt", "yakıt", "yakıt", "demir", "demir", "demir", "motor", "motor");
         Assert.Equal(new[] { "3/3", "3/3", "2/3" }, labels.Select(label => label.text));
         astro.SendMessage("OnTriggerEnter2D", ship);
         Assert.True(astro.activeSelf);
         Assert.Null(SceneManager.loaded);
-        astro.SendMessage("OnTriggerEnter2D", Touching("motor"));
+        Collect(astro, "motor");
         Assert.All(labels, label => Assert.Equal("", label.text));
         astro.SendMessage("OnTriggerEnter2D", ship);
         Assert.False(astro.activeSelf);
@@ -196,17 +202,12 @@ public class JobTests
         collector.astronot = astro;
         var labels = new[] { collector.pcbtext = Label(), collector.generatortext = Label(), collector.toolkittext = Label() };
         var ship = Touching("a");
-        foreach (var tag in new[] { "pcb", "pcb", "pcb", "generator", "generator", "generator", "toolkit", "toolkit" })
-        {
-            var part = Touching(tag);
-            astro.SendMessage("OnTriggerEnter2D", part);
-            Assert.False(part.gameObject.activeSelf);
-        }
+        Collect(astro, "pcb", "pcb", "pcb", "generator", "generator", "generator", "toolkit", "toolkit");
         Assert.Equal(new[] { "3/3", "3/3", "2/3" }, labels.Select(label => label.text));
         Assert.Equal(Enumerable.Repeat("take", 8), Played(sounds));
         astro.SendMessage("OnTriggerEnter2D", ship);
         Assert.Null(SceneManager.loaded);
-        astro.SendMessage("OnTriggerEnter2D", Touching("toolkit"));
+        Collect(astro, "toolkit");
         astro.SendMessage("OnTriggerEnter2D", ship);
         Assert.False(astro.activeSelf);
         Assert.Equal(5, SceneManager.loaded);
