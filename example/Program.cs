@@ -45,13 +45,14 @@ void Run(string[] words)
             break;
         case "set":
             var target = Target(words);
-            if (Member(words) is FieldInfo field)
+            var setting = Member(words);
+            if (setting is FieldInfo field)
             {
                 field.SetValue(target, Parse(field.FieldType, words[4]));
             }
             else
             {
-                var property = (PropertyInfo)Member(words);
+                var property = (PropertyInfo)setting;
                 property.SetValue(target, Parse(property.PropertyType, words[4]));
             }
             break;
