@@ -36,7 +36,17 @@ public class astronotHaraket : MonoBehaviour
         // A z of -10 keeps the camera in front of the sprites so they stay in view.
         Vector3 karakter = new Vector3(transform.position.x, transform.position.y, -10);
         Camera.main.transform.position = karakter;
+        // Jumping needs ziplaDurum from a landing. The sound goes through Audiomanager.instance,
+        // which must already exist.
+        if (Input.GetKeyDown(KeyCode.Space) && ziplaDurum)
+        {
+            gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(0,10), ForceMode2D.Impulse);
+            sprRenderer.sprite = jump;
+            ziplaDurum = false;
+            yerdemi = false;
+            Audiomanager.instance.PlayJumpSound();
 
+        }
     }
     private void FixedUpdate()
     {
@@ -61,16 +71,6 @@ public class astronotHaraket : MonoBehaviour
         else
         {
             move = false;
-        }
-        // Jumping needs ziplaDurum from a landing. The sound goes through Audiomanager.instance,
-        // which must already exist.
-        if (Input.GetKeyDown(KeyCode.Space) && ziplaDurum)
-        {
-            gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(0,10), ForceMode2D.Impulse);
-            sprRenderer.sprite = jump;
-            ziplaDurum = false;
-            Audiomanager.instance.PlayJumpSound();
-
         }
         // GetKey follows the held key. D is checked last, so holding both keys faces right.
         if (Input.GetKey(KeyCode.A))

@@ -25,7 +25,14 @@ public class astronotHaraketyeni : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        
+        donus();
+        if (Input.GetKeyDown(KeyCode.Space) && ziplaDurum)
+        {
+            // A fixed upward impulse of 7.
+            gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, 7), ForceMode2D.Impulse);
+            ziplaDurum = false;
+
+        }
     }
     private void FixedUpdate()
     {
@@ -39,15 +46,6 @@ public class astronotHaraketyeni : MonoBehaviour
         transform.position += dhs * hiz;
         Debug.Log(yatay);
 
-
-        donus();
-        if (Input.GetKeyDown(KeyCode.Space) && ziplaDurum)
-        {
-            // A fixed upward impulse of 7.
-            gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, 7), ForceMode2D.Impulse);
-            ziplaDurum = false;
-
-        }
     }
     void OnCollisionEnter2D(Collision2D col)
     {

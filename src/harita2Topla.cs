@@ -16,6 +16,11 @@ public class harita2Topla : MonoBehaviour
     public Text generatortext;
     public Text toolkittext;
     public Text time;
+    float sure;
+    void Start()
+    {
+        sure = Time.time;
+    }
     public void OnTriggerEnter2D(Collider2D col)
     {
         if (col.gameObject.tag == "pcb")
@@ -51,7 +56,6 @@ public class harita2Topla : MonoBehaviour
     }
     private void Update()
     {
-       float sure = Time.time;
         float yenizaman = (Time.time - sure) * -2;
         time.text = "Time: " + yenizaman;
 

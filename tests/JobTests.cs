@@ -48,10 +48,12 @@ public class JobTests
         Input.EndFrame();
     }
 
+    // The key goes down and up on a frame with no physics step.
     static void Press(GameObject go, KeyCode key)
     {
         Input.Hold(key);
-        Frame(go);
+        go.SendMessage("Update");
+        Input.EndFrame();
         Input.Release(key);
     }
 
@@ -140,11 +142,16 @@ public class JobTests
         Press(astro, KeyCode.Space);
         Assert.Equal(0f, body.velocity.y);
         astro.SendMessage("OnCollisionEnter2D", Hitting("zemin"));
+        var parameters = astro.GetComponent<Animator>().parameters;
+        Frame(astro);
+        Assert.Equal(true, parameters["yerdemi"]);
         Press(astro, KeyCode.Space);
         Press(astro, KeyCode.Space);
         Assert.Equal(10f, body.velocity.y);
         Assert.Same(walker.jump, sprite.sprite);
         Assert.Equal(new[] { "jump" }, Played(sounds));
+        Frame(astro);
+        Assert.Equal(false, parameters["yerdemi"]);
         astro.SendMessage("OnCollisionEnter2D", Hitting("zemin"));
         Assert.Same(walker.astro, sprite.sprite);
     }
@@ -162,8 +169,7 @@ public class JobTests
         Frame(go);
         Assert.Equal(new Vector3(0.1f, 0.1f, 0), go.transform.position);
         Assert.False(sprite.flipX);
-        Input.Hold(KeyCode.A);
-        Frame(go);
+        Press(go, KeyCode.A);
         Frame(go);
         Assert.True(sprite.flipX);
         Press(go, KeyCode.Space);
@@ -201,6 +207,12 @@ public class JobTests
         var collector = astro.AddComponent<harita2Topla>();
         collector.astronot = astro;
         var labels = new[] { collector.pcbtext = Label(), collector.generatortext = Label(), collector.toolkittext = Label() };
+        collector.time = Label();
+        Time.time = 10;
+        astro.SendMessage("Start");
+        Time.time = 12;
+        astro.SendMessage("Update");
+        Assert.Equal("Time: -4", collector.time.text);
         var ship = Touching("a");
         Collect(astro, "pcb", "pcb", "pcb", "generator", "generator", "generator", "toolkit", "toolkit");
         Assert.Equal(new[] { "3/3", "3/3", "2/3" }, labels.Select(label => label.text));
