@@ -64,7 +64,6 @@ public class oksijenbar : MonoBehaviour
         {
             rt.sizeDelta = new Vector2(200, rt.sizeDelta.y);
         }
-        float oksijensy = rt.sizeDelta.x;
 
 
         // Loads "last2" on the first frame the width reaches zero or goes below it.

@@ -61,7 +61,6 @@ public class oksijenbarlast2 : MonoBehaviour
         {
             rt.sizeDelta = new Vector2(200, rt.sizeDelta.y);
         }
-        float oksijensy = rt.sizeDelta.x;
 
 
         if (rt.sizeDelta.x <= 0)

@@ -22,8 +22,6 @@ public class roket2 : MonoBehaviour
 
     void FixedUpdate()
     {
-       float sayac = Time.time;
-        float pozisyon = transform.position.x;
         if (sonuc == false)
         {
             
