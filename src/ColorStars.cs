@@ -23,7 +23,7 @@ public class ColorStars : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        var em = ps.main;
+        var main = ps.main;
         // The stages are separate ifs, so a stage that finishes passes to the next one within the
         // same frame.
         if (part == 0)
@@ -72,7 +72,7 @@ public class ColorStars : MonoBehaviour
         if (part > 5)
         { part = 0; }
         // A new start colour affects only particles emitted after it is set.
-        em.startColor = new Color(r, g, b);
+        main.startColor = new Color(r, g, b);
     }
 
 
